@@ -1,6 +1,7 @@
 using UnityEngine;
 
 public partial class CameraScript : MonoBehaviour {
+    public Transform player;
 
 
     /// <summary>

@@ -2,6 +2,12 @@ using UnityEngine;
 
 public partial class PlayerController : MonoBehaviour
 {
+    public float speed;
+    public GameObject[] buildings;
+    private float h, v, playerZ, targetRotation;
+    private bool isMoving;
+    private Vector2 move, playerDirection;
+
     private void Start()
     {
         playerZ = transform.position.z;
