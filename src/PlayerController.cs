@@ -23,6 +23,8 @@ public partial class PlayerController : MonoBehaviour
             {
                 MoveRigidbody();
             }
+            else
+                GetComponent<Rigidbody2D>().velocity = Vector2.zero;
             // Set every frame, so the animation stops as soon as input falls inside the deadzone.
             GetComponent<Animator>().SetBool("Moving", isMoving);
     }

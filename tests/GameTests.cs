@@ -22,11 +22,12 @@ public class GameTests
     }
 
     [Fact]
-    public void InputInsideTheDeadzoneStopsTheAnimation()
+    public void InputInsideTheDeadzoneStopsThePlayer()
     {
         Scene.Play("1 0");
         Scene.Play("0.005 -0.005");
         Assert.False(Moving);
+        Assert.Equal(0f, Body.velocity.x);
     }
 
     [Fact]
