@@ -52,7 +52,7 @@ public partial class PlayerController : MonoBehaviour
         if (Input.GetKey(KeyCode.E))
         {
             if (CanPlace()) {
-                Instantiate(buildings[0], new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+                Instantiate(buildings[0], transform.position, Quaternion.identity);
                 Debug.Log("Place Power Pole");
             }
         }
